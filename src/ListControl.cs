@@ -100,6 +100,7 @@ namespace ListControl
         public void RemoveOneItemList()
         {
             _list.RemoveOneListItem();
+            ListItemList.RemoveAt(ListItemList.Count - 1);
         }
 
         internal void GenerateItems()
