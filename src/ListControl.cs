@@ -10,7 +10,7 @@ using ScrollviewControl;
 using UICommon;
 using UICommon._3dpControl;
 using UnityEngine;
-using HideInInspector = Inspector.UI.HideIn_InspectorAttribute;
+using HideInInspector = Inspector.UI.HideInInspectorAttribute;
 
 namespace ListControl
 {
@@ -20,7 +20,7 @@ namespace ListControl
     {
         public ScrollviewControl.ScrollviewControl ScrollviewControl;
 
-        [Inspector.UI.HideIn_Inspector]
+        [Inspector.UI.HideInInspector]
         [JsonProperty]
         public int Row = 1;
 

@@ -123,7 +123,7 @@ namespace UICommon._3dpControl
 
 namespace Inspector.UI
 {
-    public class HideIn_InspectorAttribute : Attribute { }
+    public class HideInInspectorAttribute : Attribute { }
 
     public class InspectorLabelAttribute : Attribute
     {
@@ -165,7 +165,7 @@ namespace Inspector.UI
             foreach (var property in target.GetType().GetProperties())
             {
                 var label = property.GetCustomAttribute<InspectorLabelAttribute>();
-                if (label != null && !property.IsDefined(typeof(HideIn_InspectorAttribute)))
+                if (label != null && !property.IsDefined(typeof(HideInInspectorAttribute)))
                     Shown.Add(label.Label + ": " + property.GetValue(target));
             }
         }
