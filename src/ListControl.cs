@@ -167,14 +167,14 @@ namespace ListControl
             return ListItemList;
         }
 
-        public void SetInternal(GameObject objControl, bool iinternal)
+        public void SetInternal(GameObject objControl, bool isInternal)
         {
             if (objControl == null)
                 throw new ArgumentNullException("objControl");
             Control[] componentsInChildren = objControl.GetComponentsInChildren<Control>(true);
             foreach (Control control in componentsInChildren)
             {
-                control.IsInternalControl = iinternal;
+                control.IsInternalControl = isInternal;
             }
         }
     }
