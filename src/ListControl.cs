@@ -40,7 +40,7 @@ namespace ListControl
         {
             for (int c = 0; c < item.transform.childCount; c++)
             {
-                SetInternal(item.transform.GetChild(c).gameObject, item.transform.GetChild(c).gameObject.activeSelf ? false : true);
+                SetInternal(item.transform.GetChild(c).gameObject, !item.transform.GetChild(c).gameObject.activeSelf);
             }
         }
         
