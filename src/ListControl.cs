@@ -105,11 +105,10 @@ namespace ListControl
 
         internal void GenerateItems()
         {
-            int count = Count;
             int rowNum = RowNum;
-            if (count > rowNum)
+            if (Count > rowNum)
             {
-                for (int num = count; num > rowNum; num--)
+                for (int num = Count; num > rowNum; num--)
                 {
                     int index = num - 1;
 
@@ -136,7 +135,7 @@ namespace ListControl
                 RefreshStyle(content.GetChild(c).gameObject);
 
                 if (content.GetChild(c).childCount > 0)
-                    RefreshControl(content.GetChild(c).transform);
+                    RefreshControl(content.GetChild(c));
 
             }
         }
@@ -171,8 +170,7 @@ namespace ListControl
         {
             if (objControl == null)
                 throw new ArgumentNullException("objControl");
-            Control[] componentsInChildren = objControl.GetComponentsInChildren<Control>(true);
-            foreach (Control control in componentsInChildren)
+            foreach (Control control in objControl.GetComponentsInChildren<Control>(true))
             {
                 control.IsInternalControl = isInternal;
             }

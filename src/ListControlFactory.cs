@@ -30,8 +30,7 @@ namespace ListControl
             {
                 throw new ArgumentNullException("controlTemplate");
             }
-            var root = controlTemplate.gameObject;
-            var scrollviewControl = root.Mount<ScrollviewControl.ScrollviewControl>();
+            var scrollviewControl = controlTemplate.Mount<ScrollviewControl.ScrollviewControl>();
             var control = controlTemplate.AddComponentAndInitialize<ListControl>();
             control.ScrollviewControl = scrollviewControl;
             return control;

@@ -12,10 +12,8 @@ namespace ListControl
 
         protected override void OnApply(GameObject target)
         {
-            GameObject item = target.gameObject;
-
             //应用样式
-            RegisterAsSkin(item, new UnityButtonSkinSuite()
+            RegisterAsSkin(target, new UnityButtonSkinSuite()
             {
                 DefaultIdentifier = DefaultIdentifier,
                 ButtonSkinDefine =
